@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class HiResScreenShots : MonoBehaviour { 
+	private int screenshotCount;
+	public int superSize = 1;
+
+	void Update () {
+
+    }
+}
