@@ -1,0 +1,21 @@
+// Stand-in for Unity's Color: red, green, blue and alpha from 0 to 1.
+namespace UnityEngine;
+
+public struct Color
+{
+	public float r, g, b, a;
+
+	public Color(float r, float g, float b, float a = 1)
+	{
+		this.r = r;
+		this.g = g;
+		this.b = b;
+		this.a = a;
+	}
+
+	public static Color Lerp(Color from, Color to, float t)
+	{
+		t = Mathf.Clamp01(t);
+		return new Color(from.r + (to.r - from.r) * t, from.g + (to.g - from.g) * t, from.b + (to.b - from.b) * t, from.a + (to.a - from.a) * t);
+	}
+}

@@ -1,0 +1,12 @@
+// Stand-in for Unity's Debug: the log goes to standard error.
+using System;
+
+namespace UnityEngine;
+
+public static class Debug
+{
+	public static void Log(object message)
+	{
+		Console.Error.WriteLine(message);
+	}
+}

@@ -1,0 +1,12 @@
+// Stand-in for Unity's KeyCode: the keys that the game reads.
+namespace UnityEngine;
+
+public enum KeyCode
+{
+	None,
+	Space,
+	Escape,
+	UpArrow,
+	DownArrow,
+	K
+}
