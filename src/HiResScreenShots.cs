@@ -5,6 +5,9 @@ public class HiResScreenShots : MonoBehaviour {
 	public int superSize = 1;
 
 	void Update () {
-
+		if (Input.GetKeyDown (KeyCode.K)) {
+			Application.CaptureScreenshot ("Screenshot" + screenshotCount + ".png", superSize);
+			screenshotCount++;
+		}
     }
 }
