@@ -108,7 +108,7 @@ public static class Scenes {
 		GameObject playerLights = Make ("PlayerLights", 0, 0, 0, player);
 		playerLights.AddComponent<Light> ();
 		GameObject playerLight = Make ("PlayerLight", 0, 0, 0, player);
-		playerLight.AddComponent<Light> ().color = new Color (1, 1, 1);
+		playerLight.AddComponent<Light> ().color = new Color (1, 0, 0);
 
 		FPlayerHorizontalMovement run = player.AddComponent<FPlayerHorizontalMovement> ();
 		run.velocity = 10;
@@ -200,7 +200,7 @@ public static class Scenes {
 		GameObject playerLights = Make ("PlayerLights", 0, 0, 0, player);
 		playerLights.AddComponent<Light> ();
 		GameObject darkLight = Make ("DarkLight", 0, 0, 0, playerLights);
-		darkLight.AddComponent<Light> ().color = new Color (1, 1, 1);
+		darkLight.AddComponent<Light> ().color = new Color (1, 0, 0);
 
 		PlayerHorizontalMovement run = player.AddComponent<PlayerHorizontalMovement> ();
 		run.velocity = 8;

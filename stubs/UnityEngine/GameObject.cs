@@ -56,6 +56,11 @@ public class GameObject : Object
 		return components.OfType<T>().ToArray();
 	}
 
+	public static GameObject Find(string name)
+	{
+		return Host.All().FirstOrDefault(go => go.name == name && go.activeInHierarchy);
+	}
+
 	public static GameObject FindGameObjectWithTag(string tag)
 	{
 		return Host.All().FirstOrDefault(go => go.tag == tag && go.activeInHierarchy);
