@@ -85,7 +85,8 @@ public class PhotonTests : GameTest {
 		Assert.Equal (new Color (1, 0, 0), GUIEnergyManager.GetEnergyColor (100));
 		Assert.Equal (0.3667f, new HSBColor (GUIEnergyManager.GetEnergyColor (500)).h, 3);
 		Assert.Equal (new Color (1, 1, 1), GUIEnergyManager.GetEnergyColor (1000));
-		Assert.Equal (2f / 3, new HSBColor (new Color (0, 0, 0.5f)).h, 4);
+		for (float hue = 0.05f; hue < 1; hue += 0.1f)
+			Assert.Equal (hue, new HSBColor (new HSBColor (hue, 1, 0.5f).ToColor ()).h, 4);
 		Load ("Photon");
 		Press (KeyCode.Escape);
 		Host.Frame ();
