@@ -73,15 +73,7 @@ public static class Scenes {
 		Trigger (powerUp);
 		Host.MakePrefab (powerUp);
 
-		GameObject background = Background ();
-		GameObject hitSound = Make ("HitSound");
-		Sound ("HitSound", 22050, hitSound);
-		GameObject lightSound = Make ("LightSound");
-		Sound ("LightSound", 11025, lightSound);
-		GameObject sceneryLights = Make ("SceneryLights");
-		sceneryLights.AddComponent<Light> ();
-		GameObject particles = Make ("Particles");
-		particles.AddComponent<ParticleSystem> ();
+		var (background, hitSound, lightSound, sceneryLights, particles) = Scenery ();
 		particles.AddComponent<PauseResumeParticles> ();
 
 		GameObject battery = Make ("Battery", 0.85f, 0.95f);
@@ -185,15 +177,7 @@ public static class Scenes {
 	/// The first version of the run.
 	/// </summary>
 	static void IntroMenu () {
-		GameObject background = Background ();
-		GameObject hitSound = Make ("HitSound");
-		Sound ("HitSound", 22050, hitSound);
-		GameObject lightSound = Make ("LightSound");
-		Sound ("LightSound", 11025, lightSound);
-		GameObject sceneryLights = Make ("SceneryLights");
-		sceneryLights.AddComponent<Light> ();
-		GameObject particles = Make ("Particles");
-		particles.AddComponent<ParticleSystem> ();
+		var (background, hitSound, lightSound, sceneryLights, particles) = Scenery ();
 
 		GameObject player = Make ("Player", 0, 2);
 		Collide (player);
@@ -273,15 +257,24 @@ public static class Scenes {
 	}
 
 	/// <summary>
-	/// A background 100 wide, its child 0 at its far edge.
+	/// The scenery of a run: a background 100 wide with its child 0 at its far edge, the sounds of a
+	/// hit and of the light, the scenery lights and the particles.
 	/// </summary>
-	static GameObject Background () {
+	static (GameObject, GameObject, GameObject, GameObject, GameObject) Scenery () {
 		GameObject background = Make ("Background", 0, 2.5f, 10);
 		background.transform.localScale = new Vector3 (10, 5, 1);
 		background.AddComponent<BoxCollider> ().size = new Vector3 (10, 1, 0);
 		background.AddComponent<Renderer> ().materials = new Material[] { new Material { name = "Background" } };
 		Make ("BackgroundEnd", 5, 0, 0, background);
-		return background;
+		GameObject hitSound = Make ("HitSound");
+		Sound ("HitSound", 22050, hitSound);
+		GameObject lightSound = Make ("LightSound");
+		Sound ("LightSound", 11025, lightSound);
+		GameObject sceneryLights = Make ("SceneryLights");
+		sceneryLights.AddComponent<Light> ();
+		GameObject particles = Make ("Particles");
+		particles.AddComponent<ParticleSystem> ();
+		return (background, hitSound, lightSound, sceneryLights, particles);
 	}
 
 	/// <summary>

@@ -24,11 +24,6 @@ public class Component : Object
 		return gameObject.GetComponent(type);
 	}
 
-	public T[] GetComponents<T>()
-	{
-		return gameObject.GetComponents<T>();
-	}
-
 	internal Component Copy()
 	{
 		return (Component)MemberwiseClone();

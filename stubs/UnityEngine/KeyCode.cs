@@ -3,7 +3,6 @@ namespace UnityEngine;
 
 public enum KeyCode
 {
-	None,
 	Space,
 	Escape,
 	UpArrow,

@@ -5,7 +5,6 @@ public enum TouchPhase
 {
 	Began,
 	Moved,
-	Stationary,
 	Ended,
 	Canceled
 }
