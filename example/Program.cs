@@ -15,7 +15,12 @@ public static class Program {
 			return 1;
 		}
 		Scenes.Register ();
-		Host.LoadScene (scene);
+		try {
+			Host.LoadScene (scene);
+		} catch (ArgumentException e) {
+			Console.Error.WriteLine (e.Message);
+			return 1;
+		}
 		Host.Frame ();
 		Print ();
 		string line;

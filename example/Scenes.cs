@@ -92,7 +92,9 @@ public static class Scenes {
 		Make ("AchievementDescriptionText", 0.5f, 0.5f, 0, overlay).AddComponent<GUIText> ();
 		GameObject keyboardHelper = Make ("KeyboardHelper", 0.3f, 0.05f);
 		keyboardHelper.AddComponent<GUIText> ().text = "Space: light   Up/Down: lanes in the dark   Esc: pause";
-		Make ("LoadedText", 0.7f, 0.05f).AddComponent<GUIText> ().gameObject.AddComponent<LoadedTextScript> ();
+		GameObject loadedText = Make ("LoadedText", 0.7f, 0.05f);
+		loadedText.AddComponent<GUIText> ();
+		loadedText.AddComponent<LoadedTextScript> ();
 		Make ("Prefs").AddComponent<SavePlayerPrefOnExiting> ();
 
 		GameObject player = Make ("Player", 0, 2.5f);
