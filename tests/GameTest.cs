@@ -52,12 +52,19 @@ public abstract class GameTest : IDisposable {
 	}
 
 	/// <summary>
+	/// Runs frames while the player runs, up to 1000, and one frame more.
+	/// </summary>
+	protected static void RunWhile (Func<bool> running) {
+		for (int i = 0; i < 1000 && running (); i++)
+			Host.Frame ();
+		Host.Frame ();
+	}
+
+	/// <summary>
 	/// Runs the Photon scene until the player hits an obstacle, and one frame more.
 	/// </summary>
 	protected static void RunToGameOver () {
 		FPlayerHorizontalMovement run = Get<FPlayerHorizontalMovement> ("Player");
-		for (int i = 0; i < 1000 && run.velocity > 0; i++)
-			Host.Frame ();
-		Host.Frame ();
+		RunWhile (() => run.velocity > 0);
 	}
 }

@@ -4,12 +4,6 @@ using Xunit;
 
 public class IntroMenuTests : GameTest {
 
-	static void RunToGameOver (PlayerHorizontalMovement run) {
-		for (int i = 0; i < 1000 && run.velocity > 0; i++)
-			Host.Frame ();
-		Host.Frame ();
-	}
-
 	[Fact]
 	public void TheFirstRunGrowsTheLitBackgroundAndEndsInItsGameOverBox () {
 		Load ("IntroMenu");
@@ -19,7 +13,7 @@ public class IntroMenuTests : GameTest {
 		Assert.True (GameObject.Find ("Background").transform.localScale.x > 10);
 		Assert.True (GameObject.Find ("Gate(Clone)") != null || GameObject.Find ("Stairs(Clone)") != null);
 		run.godMode = false;
-		RunToGameOver (run);
+		RunWhile (() => run.velocity > 0);
 		Assert.Equal (new[] { "Game Over", "[Try again.]", "[Start Menu]" }, Lines ().Take (3));
 		Press (KeyCode.Space);
 		Assert.True (Host.Click ("Try again."));
@@ -27,7 +21,7 @@ public class IntroMenuTests : GameTest {
 		Assert.True (run.GetComponent<LightChanger> ().isLightsOn ());
 		Assert.InRange (run.transform.position.x, 0, 0.5f);
 		Assert.Equal (10, GameObject.Find ("Background").transform.localScale.x);
-		RunToGameOver (run);
+		RunWhile (() => run.velocity > 0);
 		Host.Click ("Start Menu");
 		Host.Frame ();
 		Assert.Contains ("[Start Game]", Lines ());
