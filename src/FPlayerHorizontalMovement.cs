@@ -148,8 +148,8 @@ public class FPlayerHorizontalMovement : MonoBehaviour, Pausable {
 		if (!levelBuild) {
 			currentLevel = (GameObject)GameObject.Instantiate(startLevel);
 			activeLevels.Add(currentLevel);
+			currentLevel.transform.GetChild (0).GetComponent<Renderer> ().materials = new Material[]{boxShinningMaterial};
 		}
-		currentLevel.transform.GetChild (0).GetComponent<Renderer> ().materials = new Material[]{boxShinningMaterial};
 	}
 	
 	// Update is called once per frame
@@ -192,7 +192,7 @@ public class FPlayerHorizontalMovement : MonoBehaviour, Pausable {
 								// Lanes 0 to 2 give y of 1.5, 2.5 or 3.5.
 								int powerUpLine = Random.Range(0,3);
 								GameObject instPU = (GameObject)GameObject.Instantiate(powerUp);
-								instPU.transform.position = new Vector3(nextLevel.transform.position.x + levelEnd + 2,powerUpLine+1.5f,0);
+								instPU.transform.position = new Vector3(nextLevel.transform.position.x + 2,powerUpLine+1.5f,0);
 								activePowerUps.Add(instPU);
 							}
 						}

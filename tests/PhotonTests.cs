@@ -17,8 +17,17 @@ public class PhotonTests : GameTest {
 		Assert.InRange (x, 77, 79);
 		Assert.Contains ("Distance: " + (int)x, Lines ());
 		Assert.True (GameObject.Find ("Gate(Clone)") != null || GameObject.Find ("Stairs(Clone)") != null);
-		Assert.NotNull (GameObject.Find ("PowerUp(Clone)"));
+		// A power-up lies just past the start of the level it came with.
+		float powerUpX = GameObject.Find ("PowerUp(Clone)").transform.position.x;
+		Assert.Contains (new[] { "Gate(Clone)", "Stairs(Clone)" }.Select (GameObject.Find), level => level != null && level.transform.position.x + 2 == powerUpX);
 		Assert.Equal (20, GameObject.Find ("Background").transform.localScale.x);
+		// With a pre-built level, no start level is made and the run goes on.
+		Host.LoadScene ("Photon");
+		run = Get<FPlayerHorizontalMovement> ("Player");
+		run.levelBuild = true;
+		Host.Frames (60);
+		Assert.Null (GameObject.Find ("StartLevel(Clone)"));
+		Assert.InRange (run.transform.position.x, 9, 11);
 	}
 
 	[Fact]
