@@ -200,8 +200,12 @@ public class FPlayerHorizontalMovement : MonoBehaviour, Pausable {
 					if(nextLevel != null){
 						// This is the same check as the spawn, so a fresh level becomes current in
 						// the frame it is created, and the next spawn waits for the new level's
-						// end.
+						// end. The level before the last one is behind the player by then, so it goes.
 						if(transform.position.x + levelCreationDistance > levelEnd){
+							if(lastLevel != null){
+								activeLevels.Remove(lastLevel);
+								Destroy(lastLevel);
+							}
 							lastLevel = currentLevel;
 							currentLevel = nextLevel;
 							nextLevel = null;

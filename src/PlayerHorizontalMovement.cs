@@ -88,8 +88,12 @@ public class PlayerHorizontalMovement : MonoBehaviour {
 			//If next level exists and player reach it then set upcoming correctly
 			if(nextLevel != null){
 				// Hands over to the next piece as soon as it exists while the player is still
-				// before the end; activeLevels keeps every spawned piece until restart.
+				// before the end; the piece before the last one is behind the player by then, so it goes.
 				if(transform.position.x <= endLevelPosition){
+					if(lastLevel != null){
+						activeLevels.Remove(lastLevel);
+						Destroy(lastLevel);
+					}
 					lastLevel = currentLevel;
 					currentLevel = nextLevel;
 					nextLevel = null;
