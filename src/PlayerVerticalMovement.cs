@@ -63,11 +63,13 @@ public class PlayerVerticalMovement : MonoBehaviour {
 				if (random <= randomLowLimit){
 					if(energy - 1 >= energyMin){
 						energy -= 1;
+						newColor = setNewColor();
 						transform.position = Vector3.Lerp(transform.position, new Vector3(transform.position.x,energy,transform.position.z), Time.deltaTime*quantumSmooth);
 					}
 				}else if (random >= randomHighLimit){
 					if(energy + 1 <= energyMax){
 						energy += 1;
+						newColor = setNewColor();
 						transform.position = Vector3.Lerp(transform.position, new Vector3(transform.position.x,energy,transform.position.z), Time.deltaTime*quantumSmooth);
 					}
 				}
@@ -90,7 +92,7 @@ public class PlayerVerticalMovement : MonoBehaviour {
 		// Builds from the current colour so only the hue changes.
 		HSBColor hsbColor = new HSBColor(newColor);
 		//This equation makes the color be set in a range from blue to red
-		float hueChanger = ((float)energy/(float)(energyMax-energyMin))*(264f/360f);
+		float hueChanger = ((float)(energy-energyMin)/(float)(energyMax-energyMin))*(264f/360f);
 		hsbColor.h = hueChanger;
 		
 		return hsbColor.ToColor();

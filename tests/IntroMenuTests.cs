@@ -55,7 +55,7 @@ public class IntroMenuTests : GameTest {
 		Press (KeyCode.DownArrow);
 		Assert.Equal (2, lanes.energy);
 		Host.Frames (120);
-		Assert.Equal (264f / 360, new HSBColor (Get<Light> ("DarkLight").color).h, 2);
+		Assert.Equal (132f / 360, new HSBColor (Get<Light> ("DarkLight").color).h, 2);
 		lanes.randomLowLimit = 1;
 		Host.Frames (60);
 		Assert.Equal (2, lanes.energy);
