@@ -202,15 +202,14 @@ public class InGameGUIManager : MonoBehaviour, Pausable {
 	void OnGUI(){
 		//During the pause screen
 		GUI.skin = InGameMenuSkin;
-		// topPos holds the x and leftPos the y; at width 1000 and proportion 50 the box is 500
-		// wide at x 250.
+		// At width 1000 and proportion 50 the box is 500 wide at x 250.
 		if (showPause) {
 						//Render score title box
 						int menuWidth = Screen.width * menuBoxWidthProportion / 100;
 						int menuHeight = Screen.height * menuBoxHeightProportion / 100;
-						int topPos = (Screen.width - menuWidth) / 2;
-						int leftPos = (Screen.height - menuHeight) / 2;
-						Rect contentRect = new Rect (topPos, leftPos, menuWidth, menuHeight);
+						int leftPos = (Screen.width - menuWidth) / 2;
+						int topPos = (Screen.height - menuHeight) / 2;
+						Rect contentRect = new Rect (leftPos, topPos, menuWidth, menuHeight);
 		
 				GUILayout.Window(0,contentRect,drawPause,string.Empty);
 		}
@@ -225,9 +224,9 @@ public class InGameGUIManager : MonoBehaviour, Pausable {
 							// 20 points taller than the pause box and placed at a third of the
 							// free height instead of half.
 							int menuHeight = Screen.height * (menuBoxHeightProportion + 20) / 100;
-							int topPos = (Screen.width - menuWidth) / 2;
-							int leftPos = (Screen.height - menuHeight) / 3;
-								Rect contentRect = new Rect(topPos,leftPos,menuWidth,menuHeight);
+							int leftPos = (Screen.width - menuWidth) / 2;
+							int topPos = (Screen.height - menuHeight) / 3;
+								Rect contentRect = new Rect(leftPos,topPos,menuWidth,menuHeight);
 		
 								GUILayout.Window(0, contentRect, drawMenu, string.Empty);
 				
