@@ -130,8 +130,8 @@ public class FPlayerVerticalMovement : MonoBehaviour,Pausable {
 		// Keeps the current saturation and brightness and replaces only the hue, taken from the
 		// light energy.
 		HSBColor newHSB = new HSBColor(newColor);
-		float colorEnergy = GUIEnergyManager.GetEnergyHSB(GetComponent<FLightChanger>().lightEnergy).h;
-		newHSB.h=colorEnergy;
+		float energyHue = GUIEnergyManager.GetEnergyHSB(GetComponent<FLightChanger>().lightEnergy).h;
+		newHSB.h=energyHue;
 		return newHSB.ToColor();
 	}
 
