@@ -128,10 +128,9 @@ public class StartMenuGuiManager : MonoBehaviour {
 		GUIStyle lowLabel = this.AboutMenuSkin.label;
 		baseFontSize = Screen.height / 20;
 		lowBackButton.fontSize = baseFontSize;
-		int lowbaseFontSize = baseFontSize;
-		lowLabel.fontSize = lowbaseFontSize;
-		this.InGameMenuSkin.toggle.fontSize = lowbaseFontSize;
-		label.fontSize = lowbaseFontSize;
+		lowLabel.fontSize = baseFontSize;
+		this.InGameMenuSkin.toggle.fontSize = baseFontSize;
+		label.fontSize = baseFontSize;
 
 		this.InGameMenuTitleSkin.label.fontSize = Screen.height / 14;
 		this.BackButtonSkin.button.fixedHeight = Screen.height / 8;
